@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Same waypoint runner as CivilianRun with the female animation names.
+/// </summary>
+public class CivillianFemaleRun : MonoBehaviour {
+	public GameObject ctarget1, ctarget2, ctarget3;
+	// Use this for initialization
+
+	int tagetbool2;
+	void Start () {
+
+
+		tagetbool2 = 1;
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Stage 1 moves toward ctarget1 and switches to stage 2 within 1 unit.
+		if (tagetbool2 == 1) {
+			gameObject.GetComponent<Animation> ().Play ("run");
+
+						transform.position = Vector3.MoveTowards (transform.position, ctarget1.transform.position, 3 * Time.deltaTime);
+
+						float distanceToPlayer = Vector3.Distance (transform.position, ctarget1.transform.position);
+		
+						if (distanceToPlayer < 1) 
+						{
+
+								transform.LookAt (ctarget2.transform.position);	  
+								tagetbool2 = 2;
+						}
+				}
+	
+		if(tagetbool2==2)
+		{
+			gameObject.GetComponent<Animation>().Play("run");
+			
+			transform.position=Vector3.MoveTowards(transform.position,ctarget2.transform.position,3*Time.deltaTime);
+			
+			float distanceToPlayer2 = Vector3.Distance (transform.position,ctarget2.transform.position);
+			
+			if(distanceToPlayer2< 1)
+			{
+				
+				
+				transform.LookAt(ctarget3.transform.position);	  
+				tagetbool2 =3;
+				
+			}
+			
+		}
+		// Final stage; the civilian stays here for good.
+		if(tagetbool2==3)
+		{
+			gameObject.GetComponent<Animation>().Play("run");
+			
+			transform.position=Vector3.MoveTowards(transform.position,ctarget3.transform.position,3*Time.deltaTime);
+			
+			float distanceToPlayer3 = Vector3.Distance (transform.position,ctarget3.transform.position);
+			
+			// Crouch is played after run in the same frame, so crouch is the clip left playing.
+			if(distanceToPlayer3< 0.1f)
+			{
+				gameObject.GetComponent<Animation>().Play("crouch");
+				
+				
+			}
+			
+		}
+	}
+}
