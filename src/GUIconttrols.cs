@@ -98,10 +98,11 @@ public class GUIconttrols : MonoBehaviour {
 
 
 		/// <summary>
-		/// Does not change show_pause, so the next Escape may try to pause again.
+		/// Clears show_pause, so the next Escape resumes.
 		/// </summary>
 		public void OnPause()
 		{
+			show_pause = false;
 			
 			adsource.PlayOneShot(bttonsound);
 			level4.checkpause=true;
@@ -116,6 +117,7 @@ public class GUIconttrols : MonoBehaviour {
 
 		public void OnResume()
 		{
+			show_pause = true;
 			adsource.PlayOneShot(bttonsound);
 			level4.checkpause=false;
 			level3.checkpause3=false;

@@ -40,12 +40,17 @@ public class GameOverScript : MonoBehaviour {
 		{
 				switch (btnName) {
 		case "Replay":
+						Time.timeScale = 1;
+						Application.LoadLevel (PlayerPrefs.GetInt ("level_to_play", 0));
 						break;
 
 		case "Home":
+			Application.LoadLevel (0);
 			break;
 
 		case "Next":
+						Time.timeScale = 1;
+						Application.LoadLevel (PlayerPrefs.GetInt ("level_to_play", 0));
 						break;
 
 				}

@@ -84,8 +84,7 @@ public class MainMenu : MonoBehaviour
 			Levelwindow.SetActive (true);
 			Mainmenuwindow.SetActive (false);
 		}
-		// SoundOff and SoundOn are separate keys that are never cleared, so once both are set the
-		// SoundOn branch runs last and sound comes back on.
+		// Sound_Off and Sound_On each clear the other's key, so only the last choice is set.
 		if (PlayerPrefs.GetInt ("SoundOff") == 1) {
 			AudioListener.volume = 0;
 			soundonbtn.SetActive (false);
@@ -234,6 +233,7 @@ public class MainMenu : MonoBehaviour
 		soundonbtn.SetActive (false);
 		soundoffbtn.SetActive (true);
 		PlayerPrefs.SetInt ("SoundOff", 1);
+		PlayerPrefs.SetInt ("SoundOn", 0);
 	}
 
 	public void Sound_On ()
@@ -243,6 +243,7 @@ public class MainMenu : MonoBehaviour
 		soundonbtn.SetActive (true);
 		soundoffbtn.SetActive (false);
 		PlayerPrefs.SetInt ("SoundOn", 2);
+		PlayerPrefs.SetInt ("SoundOff", 0);
 	}
 
 	public void Exit ()

@@ -1,3 +1,4 @@
+using AirpushSDK;
 using UnityEngine;
 using System.Collections;
 
