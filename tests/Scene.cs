@@ -18,7 +18,10 @@ public abstract class Scene
 		level3.checkpause3 = level4.checkpause = level4.civildeath = false;
 		Splashtomainmen.gotlevelwind = false;
 		textTyping.auto_text = false;
-		AdsManager.SharedObject ().shown.Clear ();
+		AdsManager ads = AdsManager.SharedObject ();
+		ads.shown.Clear ();
+		ads.initialized = ads.bannerShowing = ads.showBannerAtTop = false;
+		ads.HeyzapPublisherID = null;
 		Heyzap.HeyzapAds.calls.Clear ();
 	}
 
@@ -57,6 +60,14 @@ public abstract class Scene
 		if (type == typeof (Transform)) return Make (name).transform;
 		if (!type.IsSubclassOf (typeof (Component))) return null;
 		return typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (Make (name), null);
+	}
+
+	protected static MainMenu Menu ()
+	{
+		MainMenu menu = Add<MainMenu> ();
+		Add<textTyping> (menu.emptytext);
+		Engine.Frame ();
+		return menu;
 	}
 
 	protected static void Set (object target, string field, object value)
