@@ -109,9 +109,12 @@ static class Program
 		gun.Muzzle.LookAt (head.transform);
 		Debug.Log ("-- fire at the terrorist's head, " + Vector3.Distance (gun.Muzzle.position, head.transform.position).ToString ("F1") + " units away");
 		gun.Fire ();
-		while (!completeWindow.activeSelf && Time.time < 60) Engine.Frame ();
-		Debug.Log ("-- terrorist hp " + status.hp + ", gone: " + (enemy == null) + ", enemies left " + GUIconttrols.instanceCount);
-		Debug.Log ("-- mission complete window: " + completeWindow.activeSelf + ", time scale " + Time.timeScale);
+		while (status.hp == 100) Engine.Frame ();
+		Debug.Log ("-- head hit: " + (100 - status.hp) + " damage, hp " + status.hp);
+		Engine.Frame ();
+		Debug.Log ("-- terrorist gone: " + (enemy == null) + ", enemies left " + GUIconttrols.instanceCount);
+		while (!completeWindow.activeSelf) Engine.Frame ();
+		Debug.Log ("-- mission complete window shown, time scale " + Time.timeScale);
 		while (Engine.Loads.Count == 0) {
 			nextMission.fillAmount += 0.05f; // the window's animation
 			Engine.Frame ();
