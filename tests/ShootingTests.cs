@@ -127,6 +127,7 @@ public class ShootingTests : Scene
 
 		Assert.True (preset.ActionCam.InAction && preset.ActionCam.Detected && cam.GetComponent<Camera> ().enabled);
 		Assert.Equal (scaleAtHit, Time.timeScale, 3);
+		Assert.InRange (Vector3.Distance (cam.transform.position, new Vector3 (0, 1, 30)), 0.5f, 12);
 		Engine.Run (4);
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (cam.GetComponent<Camera> ().enabled);
