@@ -15,6 +15,12 @@ public class Gun : MonoBehaviour {
 	public AS_ActionPreset ActionPreset;
 	public Camera ScopeCamera;
 
+	// Each mission's rifle starts unfired, so its enemies patrol until the first shot.
+	void Start ()
+	{
+		start_fire = false;
+	}
+
 	public void Fire ()
 	{
 		GameObject bullet = Instantiate (Bullet, Muzzle.position, Muzzle.rotation);

@@ -179,7 +179,7 @@ public class MainMenu : MonoBehaviour
 					}
 				}
 			}
-		
+		}
 		
 			if (Settingwindow.activeInHierarchy) {
 			
@@ -187,7 +187,6 @@ public class MainMenu : MonoBehaviour
 			} else {
 				showsetting1 = false;
 			}
-		}
 	}
 
 	public void Play ()

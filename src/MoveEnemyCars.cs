@@ -58,7 +58,7 @@ public class MoveEnemyCars : MonoBehaviour {
 			transform.position = Vector3.MoveTowards (transform.position, target3.transform.position, speed);
 			float dist = Vector3.Distance (transform.position, target3.transform.position);
 			if (dist < 1f) {
-				Quaternion rot = Quaternion.LookRotation (target1.transform.position - transform.position);
+				Quaternion rot = Quaternion.LookRotation (target4.transform.position - transform.position);
 				transform.rotation = Quaternion.Lerp (transform.rotation, rot, Time.smoothDeltaTime * speed);
 				tagetbool = 4;
 			}

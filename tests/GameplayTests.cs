@@ -82,6 +82,22 @@ public class GameplayTests : Scene
 			Assert.Equal (gameOver == 1, over.gameOverPanel.activeSelf);
 			Assert.Equal (gameOver == 0, over.levelCompletePanel.activeSelf);
 		}
+
+		// A mission retried after a shot starts with its enemy patrolling until the rifle fires.
+		Gun.start_fire = true;
+		gui.Retry ();
+		Engine.Frame ();
+		Make ("Player").tag = "Player";
+		GameObject foe = Make ("Foe");
+		foe.AddComponent<Animation> ();
+		enemy patrol = Add<enemy> (foe);
+		Add<enemyalert> ().enemy = foe;
+		Gun gun = ShootingTests.Rifle ();
+		Engine.Frame ();
+		Assert.True (patrol.enabled);
+		gun.Fire ();
+		Engine.Frame ();
+		Assert.False (patrol.enabled);
 	}
 
 	// A civilian shot by a running enemy fails the mission and sends scene 7 back to this level.
@@ -139,9 +155,18 @@ public class GameplayTests : Scene
 		alert.Imgmisinfail.fillAmount = 0;
 		alert.MissiofailedWindow.SetActive (false);
 		alert.Muzzleflash.SetActive (false);
+		// A second alerted enemy, killed before its shot, never fires back.
+		GameObject killed = Make ("Killed", 0, 0, 10);
+		killed.AddComponent<Animation> ();
+		Add<enemy> (killed);
+		enemyalert killedAlert = Add<enemyalert> ();
+		killedAlert.enemy = killed;
+		killedAlert.health = alert.health;
+		killedAlert.Muzzleflash.SetActive (false);
 		Engine.Frame ();
 		Gun.start_fire = true;
 		Engine.Frame ();
+		UnityEngine.Object.Destroy (killed);
 		Assert.False (patrol.enabled);
 		Assert.True (foe.GetComponent<Animation> ().IsPlaying ("IdleAnimNew"));
 		Assert.Equal (new Vector3 (0, 0, -1), foe.transform.forward);
@@ -149,6 +174,7 @@ public class GameplayTests : Scene
 		Engine.Run (2.05f);
 		Assert.True (foe.GetComponent<Animation> ().IsPlaying ("StandingFire0Degree"));
 		Assert.True (alert.Muzzleflash.activeSelf);
+		Assert.False (killedAlert.Muzzleflash.activeSelf);
 		Assert.InRange (alert.health.fillAmount, 0.9f, 0.99f);
 		Engine.Run (14);
 		Assert.False (alert.MissiofailedWindow.activeSelf);

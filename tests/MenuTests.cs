@@ -76,6 +76,18 @@ public class MenuTests : Scene
 		Engine.Press (KeyCode.Escape);
 		Engine.Frame ();
 		Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Exitwindow.activeSelf);
+
+		// After the settings panel has been open, Escape goes on swapping.
+		menu.Setting ();
+		Engine.Frame ();
+		menu.BackSetting ();
+		Engine.Frame ();
+		Engine.Press (KeyCode.Escape);
+		Engine.Frame ();
+		Assert.True (menu.Exitwindow.activeSelf && !menu.Mainmenuwindow.activeSelf);
+		Engine.Press (KeyCode.Escape);
+		Engine.Frame ();
+		Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Exitwindow.activeSelf);
 	}
 
 	[Fact]

@@ -14,7 +14,7 @@ public class ShootingTests : Scene
 		return root.AddComponent<Status> ();
 	}
 
-	static Gun Rifle (AS_ActionPreset preset = null, GameObject bullet = null)
+	internal static Gun Rifle (AS_ActionPreset preset = null, GameObject bullet = null)
 	{
 		if (bullet == null) {
 			bullet = Make ("Bullet");

@@ -23,11 +23,14 @@ public class WorldTests : Scene
 		Near (new Vector3 (0, 0, 1), patrol.transform.forward);
 
 		MoveEnemyCars car = Add<MoveEnemyCars> ();
-		car.speed = 0.5f;
+		car.speed = 6;
 		car.target1.transform.position = new Vector3 (0, 0, 5);
 		car.target2.transform.position = new Vector3 (5, 0, 5);
 		car.target3.transform.position = new Vector3 (5, 0, 10);
 		car.target4.transform.position = new Vector3 (20, 0, 10);
+		// Past target1 to target3 in one frame, each turn full: at target3 it faces target4.
+		Engine.Frame (1 / 6f);
+		Near (new Vector3 (1, 0, 0), car.transform.forward);
 		Until (() => Vector3.Distance (car.transform.position, car.target4.transform.position) < 1, 5);
 		Vector3 stop = car.transform.position;
 		Engine.Run (1);

@@ -59,8 +59,10 @@ namespace UnityEngine
 
 		public void SetActive (bool value) { activeSelf = value; }
 
+		// As in the engine, a destroyed object's components can't be reached.
 		public T GetComponent<T> ()
 		{
+			if (destroyed) throw new MissingReferenceException ("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
 			foreach (Component c in components)
 				if (c is T found) return found;
 			return default (T);
@@ -168,6 +170,11 @@ namespace UnityEngine
 		public void StartCoroutine (IEnumerator routine) { Engine.StartRoutine (this, routine); }
 
 		public static void print (object message) { Debug.Log (message); }
+	}
+
+	public class MissingReferenceException : System.Exception
+	{
+		public MissingReferenceException (string message) : base (message) { }
 	}
 
 	public class WaitForSeconds
