@@ -18,10 +18,16 @@ public class GameplayTests : Scene
 		return gui;
 	}
 
-	static void Escape ()
+	// A patrolling enemy with its enemyalert on an object of its own, as a scene with several enemies has it.
+	static enemyalert Alerted (string name)
 	{
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		GameObject foe = Make (name, 0, 0, 10);
+		foe.AddComponent<Animation> ();
+		Add<enemy> (foe);
+		enemyalert alert = Add<enemyalert> ();
+		alert.enemy = foe;
+		alert.Muzzleflash.SetActive (false);
+		return alert;
 	}
 
 	static void AssertPaused (GUIconttrols gui, bool paused)
@@ -88,10 +94,7 @@ public class GameplayTests : Scene
 		gui.Retry ();
 		Engine.Frame ();
 		Make ("Player").tag = "Player";
-		GameObject foe = Make ("Foe");
-		foe.AddComponent<Animation> ();
-		enemy patrol = Add<enemy> (foe);
-		Add<enemyalert> ().enemy = foe;
+		enemy patrol = Alerted ("Foe").enemy.GetComponent<enemy> ();
 		Gun gun = ShootingTests.Rifle ();
 		Engine.Frame ();
 		Assert.True (patrol.enabled);
@@ -147,26 +150,18 @@ public class GameplayTests : Scene
 		Application.loadedLevel = 2;
 		GUIconttrols.instanceCount = 1;
 		Make ("Player").tag = "Player";
-		GameObject foe = Make ("Foe", 0, 0, 10);
-		foe.AddComponent<Animation> ();
-		enemy patrol = Add<enemy> (foe);
-		enemyalert alert = Add<enemyalert> ();
-		alert.enemy = foe;
+		enemyalert alert = Alerted ("Foe");
+		GameObject foe = alert.enemy;
+		enemy patrol = foe.GetComponent<enemy> ();
 		alert.Imgmisinfail.fillAmount = 0;
 		alert.MissiofailedWindow.SetActive (false);
-		alert.Muzzleflash.SetActive (false);
 		// A second alerted enemy, killed before its shot, never fires back.
-		GameObject killed = Make ("Killed", 0, 0, 10);
-		killed.AddComponent<Animation> ();
-		Add<enemy> (killed);
-		enemyalert killedAlert = Add<enemyalert> ();
-		killedAlert.enemy = killed;
+		enemyalert killedAlert = Alerted ("Killed");
 		killedAlert.health = alert.health;
-		killedAlert.Muzzleflash.SetActive (false);
 		Engine.Frame ();
 		Gun.start_fire = true;
 		Engine.Frame ();
-		UnityEngine.Object.Destroy (killed);
+		UnityEngine.Object.Destroy (killedAlert.enemy);
 		Assert.False (patrol.enabled);
 		Assert.True (foe.GetComponent<Animation> ().IsPlaying ("IdleAnimNew"));
 		Assert.Equal (new Vector3 (0, 0, -1), foe.transform.forward);

@@ -59,22 +59,17 @@ public class MenuTests : Scene
 		MainMenu menu = Menu ();
 		menu.Exitwindow.SetActive (false);
 		menu.Level3 ();
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		Escape ();
 		Assert.False (menu.Startlevel3window.activeSelf);
 		Assert.True (menu.Levelwindow.activeSelf);
 
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		Escape ();
 		Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Levelwindow.activeSelf);
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		Escape ();
 		Assert.True (menu.Exitwindow.activeSelf && !menu.Mainmenuwindow.activeSelf);
 		Assert.True (AdsManager.SharedObject ().bannerShowing);
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		Escape ();
+		Escape ();
 		Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Exitwindow.activeSelf);
 
 		// After the settings panel has been open, Escape goes on swapping.
@@ -82,11 +77,9 @@ public class MenuTests : Scene
 		Engine.Frame ();
 		menu.BackSetting ();
 		Engine.Frame ();
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		Escape ();
 		Assert.True (menu.Exitwindow.activeSelf && !menu.Mainmenuwindow.activeSelf);
-		Engine.Press (KeyCode.Escape);
-		Engine.Frame ();
+		Escape ();
 		Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Exitwindow.activeSelf);
 	}
 

@@ -90,6 +90,12 @@ public abstract class Scene
 		Assert.True (done ());
 	}
 
+	protected static void Escape ()
+	{
+		Engine.Press (KeyCode.Escape);
+		Engine.Frame ();
+	}
+
 	protected static void Fill (UnityEngine.UI.Image bar)
 	{
 		bar.fillAmount = 1;
