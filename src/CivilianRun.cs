@@ -56,7 +56,8 @@ public class CivilianRun : MonoBehaviour {
 		
 		if(tagetbool2==3)
 		{
-			gameObject.GetComponent<Animation>().Play("maleRun");
+			if(!gameObject.GetComponent<Animation>().IsPlaying("maleCrouch"))
+				gameObject.GetComponent<Animation>().Play("maleRun");
 			
 			transform.position=Vector3.MoveTowards(transform.position,ctarget3.transform.position,3*Time.deltaTime);
 			
@@ -66,8 +67,7 @@ public class CivilianRun : MonoBehaviour {
 			// so Play runs every frame.
 			if(distanceToPlayer3< 0.1f)
 			{
-				// maleRun was played earlier this frame, so crouch only holds because this Play
-				// comes last.
+				// Once crouching, maleRun is no longer played, so crouch is not rewound each frame.
 				gameObject.GetComponent<Animation>().Play("maleCrouch");
 				
 				

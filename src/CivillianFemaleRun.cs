@@ -55,13 +55,14 @@ public class CivillianFemaleRun : MonoBehaviour {
 		// Final stage; the civilian stays here for good.
 		if(tagetbool2==3)
 		{
-			gameObject.GetComponent<Animation>().Play("run");
+			if(!gameObject.GetComponent<Animation>().IsPlaying("crouch"))
+				gameObject.GetComponent<Animation>().Play("run");
 			
 			transform.position=Vector3.MoveTowards(transform.position,ctarget3.transform.position,3*Time.deltaTime);
 			
 			float distanceToPlayer3 = Vector3.Distance (transform.position,ctarget3.transform.position);
 			
-			// Crouch is played after run in the same frame, so crouch is the clip left playing.
+			// Once crouching, run is no longer played, so crouch is not rewound each frame.
 			if(distanceToPlayer3< 0.1f)
 			{
 				gameObject.GetComponent<Animation>().Play("crouch");

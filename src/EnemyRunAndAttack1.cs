@@ -67,7 +67,8 @@ public class EnemyRunAndAttack1 : MonoBehaviour {
 		}
 		if (tagetbool == 3) 
 		{
-			gameObject.GetComponent<Animation> ().Play ("RunAnimNew");
+			if (!gameObject.GetComponent<Animation> ().IsPlaying ("StandingFire0Degree"))
+				gameObject.GetComponent<Animation> ().Play ("RunAnimNew");
 			
 			transform.position = Vector3.MoveTowards (transform.position, target3.transform.position, 3 * Time.deltaTime);
 			

@@ -138,12 +138,12 @@ public class MainMenu : MonoBehaviour
 				} else {
 					showsetting = true;
 					// checkbtton alternates on every Back press, so presses swap between the menu
-					// branch and the exit branch.
-					if (checkbtton) {
+					// branch and the exit branch; on the level list Back always takes the menu branch.
+					if (checkbtton || Levelwindow.activeInHierarchy) {
 						checkbtton = false;
 						// showmenu is cleared after its first use, so later presses in this branch
-						// open the exit window.
-						if (showmenu) {
+						// open the exit window unless the level list is showing.
+						if (showmenu || Levelwindow.activeInHierarchy) {
 				
 							Levelwindow.SetActive (false);
 							Mainmenuwindow.SetActive (true);
@@ -352,7 +352,6 @@ public class MainMenu : MonoBehaviour
 
 	public void backStrt1 ()
 	{
-		adsource.PlayOneShot (bttonsound);
 		adsource.PlayOneShot (bttonsound);
 		emptytxt ();
 		Startlevel1window.SetActive (false);

@@ -64,6 +64,9 @@ public class level1 : MonoBehaviour {
 			gameplaysoundoff.GetComponent<AudioSource> ().enabled = false;
 			GamePlayWindow.SetActive (false);
 			} else {
+				if (AudioSourceoff != null) {
+					AudioSourceoff.SetActive (true);
+				}
 				gameplaysoundoff.GetComponent<AudioSource> ().enabled = true;
 			}
 		}

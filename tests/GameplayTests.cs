@@ -103,8 +103,9 @@ public class GameplayTests : Scene
 		Assert.False (patrol.enabled);
 	}
 
-	// A civilian shot by a running enemy fails the mission and sends scene 7 back to this level.
-	static void CivilianShot<TEnemy, TCivilian> (string deathClip) where TEnemy : MonoBehaviour, new () where TCivilian : MonoBehaviour, new ()
+	// A civilian shot by a running enemy fails the mission and sends scene 7 back to this level. The
+	// civilian's crouch and the enemy's fire clip play through at their last waypoints.
+	static void CivilianShot<TEnemy, TCivilian> (string crouchClip, string deathClip) where TEnemy : MonoBehaviour, new () where TCivilian : MonoBehaviour, new ()
 	{
 		Application.loadedLevel = 5;
 		GameObject civilian = Make ("Civilian", 0, 0, 10);
@@ -122,7 +123,10 @@ public class GameplayTests : Scene
 		bar.fillAmount = 0;
 		window.SetActive (false);
 
+		Engine.Run (0.5f);
+		Assert.InRange (civilian.GetComponent<Animation> ()[crouchClip].time, 0.4f, 0.5f);
 		Until (() => window.activeSelf, 5);
+		Assert.True (attacker.GetComponent<Animation> ()["StandingFire0Degree"].time > 0.05f);
 		Assert.True (civilian.GetComponent<Animation> ().IsPlaying (deathClip));
 		Assert.False (run.enabled);
 		Assert.True (level4.civildeath);
@@ -135,13 +139,13 @@ public class GameplayTests : Scene
 	[Fact]
 	public void CivilianShotFailsTheMission ()
 	{
-		CivilianShot<EnemyRunAndAttack, CivilianRun> ("maleDeath01");
+		CivilianShot<EnemyRunAndAttack, CivilianRun> ("maleCrouch", "maleDeath01");
 	}
 
 	[Fact]
 	public void FemaleCivilianShotFailsTheMission ()
 	{
-		CivilianShot<EnemyRunAndAttack1, CivillianFemaleRun> ("death01");
+		CivilianShot<EnemyRunAndAttack1, CivillianFemaleRun> ("crouch", "death01");
 	}
 
 	[Fact]

@@ -81,6 +81,14 @@ public class MenuTests : Scene
 		Assert.True (menu.Exitwindow.activeSelf && !menu.Mainmenuwindow.activeSelf);
 		Escape ();
 		Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Exitwindow.activeSelf);
+
+		// On the level list, Escape always goes back to the main menu.
+		for (int i = 0; i < 2; i++) {
+			menu.Levelwindow.SetActive (true);
+			menu.Mainmenuwindow.SetActive (false);
+			Escape ();
+			Assert.True (menu.Mainmenuwindow.activeSelf && !menu.Levelwindow.activeSelf && !menu.Exitwindow.activeSelf);
+		}
 	}
 
 	[Fact]

@@ -32,8 +32,15 @@ public class MissionTests : Scene
 		level1 one = Add<level1> ();
 		one.EnumCount1 = 2;
 		one.imgnxtmisn.fillAmount = 0;
+		one.Resumwindow.SetActive (false);
+		one.Missionfail.SetActive (false);
 		Engine.Frame ();
 		Assert.Equal (2, GUIconttrols.instanceCount);
+		// The scope silences the ambient sound only until it is lowered.
+		Assert.False (one.AudioSourceoff.activeSelf);
+		one.cam.GetComponent<Camera> ().enabled = false;
+		Engine.Frame ();
+		Assert.True (one.AudioSourceoff.activeSelf && one.AudioSourceoff.GetComponent<AudioSource> ().enabled);
 		Win (one.MissionCompleteWindow1, one.imgnxtmisn, 5, "missioncomplete1", 1);
 
 		Engine.Loads.Clear ();

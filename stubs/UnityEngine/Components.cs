@@ -23,12 +23,20 @@ namespace UnityEngine
 		public static float volume = 1f;
 	}
 
+	public class AnimationState
+	{
+		public float time;
+	}
+
+	// Play starts a clip from its beginning, unless that clip is already playing.
 	public class Animation : Behaviour
 	{
 		string playing;
-		public void Play (string clip) { playing = clip; }
+		float started;
+		public void Play (string clip) { if (playing != clip) started = Time.time; playing = clip; }
 		public void Stop (string clip) { if (playing == clip) playing = null; }
 		public bool IsPlaying (string clip) { return playing == clip; }
+		public AnimationState this[string clip] { get { return new AnimationState { time = IsPlaying (clip) ? Time.time - started : 0 }; } }
 	}
 
 	public class Rigidbody : Component
