@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 7, 8 and 15 to 19: pause, result buttons, the ways a mission fails, and the ads.
+// Pause, result buttons, the ways a mission fails, and the ads.
 public class GameplayTests : Scene
 {
 	static GUIconttrols Gui ()

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 2, 3, 5 and 6: the loading screen, the menu's panels and keys, the sound setting, the way
-// back to the level list and the links.
+// The loading screen, the menu's panels and keys, the sound setting, the way back to the level list
+// and the links.
 public class MenuTests : Scene
 {
 	[Fact]

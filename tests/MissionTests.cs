@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4 and 14: the mission controllers' wins, what they unlock in the menu, and the typed briefings.
+// The mission controllers' wins, what they unlock in the menu, and the typed briefings.
 public class MissionTests : Scene
 {
 	// All enemies down: the complete window, then a full bar sends the game to scene 7 with the next scene.

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 to 13: the rifle, the bullet and its hit zones, Status, the action camera presets and the kill cam.
+// The rifle, the bullet and its hit zones, Status, the action camera presets and the kill cam.
 public class ShootingTests : Scene
 {
 	static Status Enemy<T> (float x, float z, string tag = "Untagged") where T : AS_BulletHiter, new ()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 20 to 22: movers, spinners and followers, and the small helpers.
+// Movers, spinners and followers, and the small helpers.
 public class WorldTests : Scene
 {
 	static void Near (Vector3 expected, Vector3 actual)
