@@ -34,8 +34,8 @@ public class MainMenu : MonoBehaviour
 	bool checkbtton = true;
 
 	void Awake(){
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on while the menu is open.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on while the menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	void Start ()
 	{
