@@ -91,7 +91,7 @@ public class EnemyRunAndAttack : MonoBehaviour {
 						if (hit.collider.tag == "civilbody")
 						{
 							civilian.GetComponent<CivilianRun>().enabled = false;
-							civilian.gameObject.GetComponent<Animation>().Play("maleDeath01");
+							civilian.GetComponent<Animation>().Play("maleDeath01");
 							level4.civildeath = true;
 
 							// Invoke counts in scaled time and this runs every frame a hit lands,

@@ -90,7 +90,7 @@ public class EnemyRunAndAttack1 : MonoBehaviour {
 					if (hit.collider.tag == "civilbody")
 					{
 						civilian.GetComponent<CivillianFemaleRun>().enabled = false;
-						civilian.gameObject.GetComponent<Animation>().Play("death01");
+						civilian.GetComponent<Animation>().Play("death01");
 						level4.civildeath = true;
 						// Waits 2 s (scaled) before failing, letting the death animation play.
 						Invoke("MissionFail", 2);

@@ -10,9 +10,9 @@ public class HeliRunAway : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	 // Looked up once; a missing tag counts as already destroyed.
-	 enemy1= GameObject.FindGameObjectWithTag (("MyEnemy1"));
-	 enemy2= GameObject.FindGameObjectWithTag (("MyEnemy2"));
-	 enemy3= GameObject.FindGameObjectWithTag (("MyEnemy3"));
+	 enemy1= GameObject.FindGameObjectWithTag ("MyEnemy1");
+	 enemy2= GameObject.FindGameObjectWithTag ("MyEnemy2");
+	 enemy3= GameObject.FindGameObjectWithTag ("MyEnemy3");
 	}
 	
 	// Update is called once per frame

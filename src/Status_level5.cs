@@ -40,7 +40,7 @@ public class Status_level5 : MonoBehaviour
 
         if (actioncam && actioncam.ObjectLookAtRoot == gameObject && ragdollReplace != null)
         {
-            actioncam.ObjectLookAt = ragdollReplace.LootAtObject.gameObject;
+            actioncam.ObjectLookAt = ragdollReplace.LootAtObject;
             if (ragdollReplace.GetComponent<Rigidbody>())
             {
             }

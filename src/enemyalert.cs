@@ -66,7 +66,7 @@ public class enemyalert : MonoBehaviour {
 				// Turns off the patrol script so it no longer overrides the facing or the
 				// animation.
 				enemy.GetComponent<enemy> ().enabled = false;
-				enemy.gameObject.GetComponent<Animation> ().Play ("IdleAnimNew");
+				enemy.GetComponent<Animation> ().Play ("IdleAnimNew");
 				Invoke ("EnemyFire1", 2);
 			
 			

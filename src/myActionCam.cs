@@ -77,7 +77,7 @@ public class myActionCam : MonoBehaviour {
 		if(startBool)
 		{
 			// Moves the root carrying AS_Bullet, not only this camera.
-			gameObject.transform.root.gameObject.transform.Translate (
+			gameObject.transform.root.Translate (
 				Vector3.forward * Time.deltaTime * 100);
 		}
 		if (enemy != null) {
