@@ -41,9 +41,6 @@ public class Status_level5 : MonoBehaviour
         if (actioncam && actioncam.ObjectLookAtRoot == gameObject && ragdollReplace != null)
         {
             actioncam.ObjectLookAt = ragdollReplace.LootAtObject;
-            if (ragdollReplace.GetComponent<Rigidbody>())
-            {
-            }
         }
 
         // Children are matched by name. A destination child with no same-named source child keeps

@@ -99,9 +99,6 @@ public class myActionCam : MonoBehaviour {
 
 			once = true;
 		}
-
-		if (onceagain == true) {
-		}
 	}
 	
 	void setTimeBack()
