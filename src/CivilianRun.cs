@@ -6,9 +6,9 @@ using UnityEngine;
 public class CivilianRun : MonoBehaviour {
 	public GameObject ctarget1, ctarget2, ctarget3;
 	// Use this for initialization
-	int tagetbool2;
+	int stage;
 	void Start () {
-		tagetbool2 = 1;
+		stage = 1;
 		
 	}
 	
@@ -16,56 +16,56 @@ public class CivilianRun : MonoBehaviour {
 	void Update () {
 
 				// Stages are separate ifs, so a stage change takes effect in the same frame.
-				if (tagetbool2 == 1) {
+				if (stage == 1) {
 						gameObject.GetComponent<Animation> ().Play ("maleRun");
 
 						// Speed is 3 units per second, frame-rate independent.
 						transform.position = Vector3.MoveTowards (transform.position, ctarget1.transform.position, 3 * Time.deltaTime);
 
-						float distanceToPlayer = Vector3.Distance (transform.position, ctarget1.transform.position);
+						float distanceToTarget = Vector3.Distance (transform.position, ctarget1.transform.position);
 		
 						// A radius of 1 rather than exact arrival lets the civilian turn early
 						// toward the next waypoint.
-						if (distanceToPlayer < 1) 
+						if (distanceToTarget < 1) 
 						{
 								transform.LookAt (ctarget2.transform.position);	  
-								tagetbool2 = 2;
+								stage = 2;
 						}
 				}
 	
-		if(tagetbool2==2)
+		if(stage==2)
 		{
 
 			gameObject.GetComponent<Animation>().Play("maleRun");
 			
 			transform.position=Vector3.MoveTowards(transform.position,ctarget2.transform.position,3*Time.deltaTime);
 			
-			float distanceToPlayer2 = Vector3.Distance (transform.position,ctarget2.transform.position);
+			float distanceToTarget2 = Vector3.Distance (transform.position,ctarget2.transform.position);
 			
-			if(distanceToPlayer2< 1)
+			if(distanceToTarget2< 1)
 			{
 				
 				
 				transform.LookAt(ctarget3.transform.position);	  
-				tagetbool2 =3;
+				stage =3;
 				
 			}
 			
 		}
 
 		
-		if(tagetbool2==3)
+		if(stage==3)
 		{
 			if(!gameObject.GetComponent<Animation>().IsPlaying("maleCrouch"))
 				gameObject.GetComponent<Animation>().Play("maleRun");
 			
 			transform.position=Vector3.MoveTowards(transform.position,ctarget3.transform.position,3*Time.deltaTime);
 			
-			float distanceToPlayer3 = Vector3.Distance (transform.position,ctarget3.transform.position);
+			float distanceToTarget3 = Vector3.Distance (transform.position,ctarget3.transform.position);
 			
 			// Exact arrival (0.1) at the last point, since nothing follows it; stage 3 never ends,
 			// so Play runs every frame.
-			if(distanceToPlayer3< 0.1f)
+			if(distanceToTarget3< 0.1f)
 			{
 				// Once crouching, maleRun is no longer played, so crouch is not rewound each frame.
 				gameObject.GetComponent<Animation>().Play("maleCrouch");

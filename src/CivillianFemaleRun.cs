@@ -7,11 +7,11 @@ public class CivillianFemaleRun : MonoBehaviour {
 	public GameObject ctarget1, ctarget2, ctarget3;
 	// Use this for initialization
 
-	int tagetbool2;
+	int stage;
 	void Start () {
 
 
-		tagetbool2 = 1;
+		stage = 1;
 		
 	}
 	
@@ -19,51 +19,51 @@ public class CivillianFemaleRun : MonoBehaviour {
 	void Update () {
 		
 		// Stage 1 moves toward ctarget1 and switches to stage 2 within 1 unit.
-		if (tagetbool2 == 1) {
+		if (stage == 1) {
 			gameObject.GetComponent<Animation> ().Play ("run");
 
 						transform.position = Vector3.MoveTowards (transform.position, ctarget1.transform.position, 3 * Time.deltaTime);
 
-						float distanceToPlayer = Vector3.Distance (transform.position, ctarget1.transform.position);
+						float distanceToTarget = Vector3.Distance (transform.position, ctarget1.transform.position);
 		
-						if (distanceToPlayer < 1) 
+						if (distanceToTarget < 1) 
 						{
 
 								transform.LookAt (ctarget2.transform.position);	  
-								tagetbool2 = 2;
+								stage = 2;
 						}
 				}
 	
-		if(tagetbool2==2)
+		if(stage==2)
 		{
 			gameObject.GetComponent<Animation>().Play("run");
 			
 			transform.position=Vector3.MoveTowards(transform.position,ctarget2.transform.position,3*Time.deltaTime);
 			
-			float distanceToPlayer2 = Vector3.Distance (transform.position,ctarget2.transform.position);
+			float distanceToTarget2 = Vector3.Distance (transform.position,ctarget2.transform.position);
 			
-			if(distanceToPlayer2< 1)
+			if(distanceToTarget2< 1)
 			{
 				
 				
 				transform.LookAt(ctarget3.transform.position);	  
-				tagetbool2 =3;
+				stage =3;
 				
 			}
 			
 		}
 		// Final stage; the civilian stays here for good.
-		if(tagetbool2==3)
+		if(stage==3)
 		{
 			if(!gameObject.GetComponent<Animation>().IsPlaying("crouch"))
 				gameObject.GetComponent<Animation>().Play("run");
 			
 			transform.position=Vector3.MoveTowards(transform.position,ctarget3.transform.position,3*Time.deltaTime);
 			
-			float distanceToPlayer3 = Vector3.Distance (transform.position,ctarget3.transform.position);
+			float distanceToTarget3 = Vector3.Distance (transform.position,ctarget3.transform.position);
 			
 			// Once crouching, run is no longer played, so crouch is not rewound each frame.
-			if(distanceToPlayer3< 0.1f)
+			if(distanceToTarget3< 0.1f)
 			{
 				gameObject.GetComponent<Animation>().Play("crouch");
 				

@@ -11,7 +11,7 @@ public class EnemyRunAndAttack1 : MonoBehaviour {
 	public GameObject MissionFailedWindow, GameplayWindow,ActionCame;
 	bool checkfillamount;
 	public Image Imgmisinfail;
-	int tagetbool;
+	int stage;
 	RaycastHit hit;
 	public GameObject cam1; 
 	public GameObject cam2;
@@ -20,7 +20,7 @@ public class EnemyRunAndAttack1 : MonoBehaviour {
 	void Start () {
 		
 		
-		tagetbool = 1;
+		stage = 1;
 		MuzleFlash.SetActive (false);
 		
 		
@@ -32,49 +32,49 @@ public class EnemyRunAndAttack1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if (tagetbool == 1) {
+		if (stage == 1) {
 			gameObject.GetComponent<Animation> ().Play ("RunAnimNew");
 			
 			transform.position = Vector3.MoveTowards (transform.position, target1.transform.position, 3 * Time.deltaTime);
 			
-			float distanceToPlayer = Vector3.Distance (transform.position, target1.transform.position);
+			float distanceToTarget = Vector3.Distance (transform.position, target1.transform.position);
 			
-			if (distanceToPlayer < 1) 
+			if (distanceToTarget < 1) 
 			{
 				transform.LookAt (target2.transform.position);	  
-				tagetbool = 2;
+				stage = 2;
 				
 			}
 		}
 		
-		if (tagetbool == 2) 
+		if (stage == 2) 
 		{
 			gameObject.GetComponent<Animation>().Play("RunAnimNew");
 			
 			transform.position=Vector3.MoveTowards(transform.position,target2.transform.position,3*Time.deltaTime);
 			
-			float distanceToPlayer2 = Vector3.Distance (transform.position,target2.transform.position);
+			float distanceToTarget2 = Vector3.Distance (transform.position,target2.transform.position);
 			
-			if(distanceToPlayer2< 1)
+			if(distanceToTarget2< 1)
 			{
 				
 				
 				transform.LookAt(target3.transform.position);	  
-				tagetbool =3;
+				stage =3;
 				
 			}
 			
 		}
-		if (tagetbool == 3) 
+		if (stage == 3) 
 		{
 			if (!gameObject.GetComponent<Animation> ().IsPlaying ("StandingFire0Degree"))
 				gameObject.GetComponent<Animation> ().Play ("RunAnimNew");
 			
 			transform.position = Vector3.MoveTowards (transform.position, target3.transform.position, 3 * Time.deltaTime);
 			
-			float distanceToPlayer3 = Vector3.Distance (transform.position, target3.transform.position);
+			float distanceToTarget3 = Vector3.Distance (transform.position, target3.transform.position);
 			
-			if (distanceToPlayer3 < 0.1f) 
+			if (distanceToTarget3 < 0.1f) 
 			{
 				
 				gameObject.GetComponent<Animation> ().Play ("StandingFire0Degree");

@@ -13,11 +13,11 @@ public class MoveEnemyCars : MonoBehaviour {
 	/// Distance per frame, not per second, so the car's speed depends on the frame rate.
 	/// </summary>
 	public float speed = 0.01f;
-	int tagetbool;
+	int stage;
 	bool enemy_idle;
 	// Use this for initialization
 	void Start () {
-		tagetbool = 1;
+		stage = 1;
 	}
 	
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class MoveEnemyCars : MonoBehaviour {
 
 	public void move_enemy(){
 
-		if (tagetbool == 1) {
+		if (stage == 1) {
 	
 			transform.position = Vector3.MoveTowards (transform.position, target1.transform.position, speed);
 			float dist = Vector3.Distance (transform.position, target1.transform.position);
@@ -39,39 +39,39 @@ public class MoveEnemyCars : MonoBehaviour {
 				transform.rotation = Quaternion.Lerp (transform.rotation, rot, Time.smoothDeltaTime * speed);
 		
 				// No else between the stages, so the next leg starts moving in the same frame.
-				tagetbool = 2;
+				stage = 2;
 			}
 		}
 
 
-		if (tagetbool == 2) {
+		if (stage == 2) {
 			transform.position = Vector3.MoveTowards (transform.position, target2.transform.position, speed);
 			float dist = Vector3.Distance (transform.position, target2.transform.position);
 			if (dist < 1f) {
 				Quaternion rot = Quaternion.LookRotation (target3.transform.position - transform.position);
 				transform.rotation = Quaternion.Lerp (transform.rotation, rot, Time.smoothDeltaTime * speed);
-				tagetbool = 3;
+				stage = 3;
 			}
 		}
 
-		if (tagetbool == 3) {
+		if (stage == 3) {
 			transform.position = Vector3.MoveTowards (transform.position, target3.transform.position, speed);
 			float dist = Vector3.Distance (transform.position, target3.transform.position);
 			if (dist < 1f) {
 				Quaternion rot = Quaternion.LookRotation (target4.transform.position - transform.position);
 				transform.rotation = Quaternion.Lerp (transform.rotation, rot, Time.smoothDeltaTime * speed);
-				tagetbool = 4;
+				stage = 4;
 			}
 		}
 
-		if (tagetbool == 4) {
+		if (stage == 4) {
 			transform.position = Vector3.MoveTowards (transform.position, target4.transform.position, speed);
 			float dist = Vector3.Distance (transform.position, target4.transform.position);
 			if(dist < 1f) {
 				Quaternion rot = Quaternion.LookRotation (target4.transform.position - transform.position);
 				transform.rotation = Quaternion.Lerp (transform.rotation, rot, Time.smoothDeltaTime * speed);
 				// Stage 5 matches no branch, so the car stays put for good.
-				tagetbool = 5;
+				stage = 5;
 			}
 		}
 

@@ -8,11 +8,11 @@ public class enemy : MonoBehaviour {
 
 	public GameObject target1;
 	public GameObject target2;
-	int tagetbool;
+	int stage;
 	bool enemy_idle;
 	// Use this for initialization
 	void Start () {
-		tagetbool = 1;
+		stage = 1;
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class enemy : MonoBehaviour {
 
 	public void move_enemy(){
 
-		if (tagetbool == 1) {
+		if (stage == 1) {
 		
 			// Play is called every frame while walking; restarting the same running clip does not
 			// reset it.
@@ -34,10 +34,10 @@ public class enemy : MonoBehaviour {
 				
 				gameObject.GetComponent<Animation> ().Play ("IdleAnimNew");
 				transform.LookAt (target2.transform.position);
-				tagetbool = 2;
+				stage = 2;
 			}
 	}
-		if (tagetbool == 2) {
+		if (stage == 2) {
 			// enemy_idle is never set in this class, so this walk always runs.
 			if (!enemy_idle) {
 				gameObject.GetComponent<Animation> ().Play ("WalkNormal");
@@ -45,7 +45,7 @@ public class enemy : MonoBehaviour {
 				float dist = Vector3.Distance (transform.position, target2.transform.position);
 				if (dist < 1f) {
 					transform.LookAt (target1.transform.position);
-					tagetbool = 1;
+					stage = 1;
 				}
 				}
 		}
